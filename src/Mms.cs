@@ -21,6 +21,9 @@ namespace OpenMas
             // deserialize.
             qutoas.MaxStringContentLength = 2097152;
             axBasicHttp.ReaderQuotas = qutoas;
+            // The reply as a whole may be as large as that string, not only the 65536-byte
+            // default.
+            axBasicHttp.MaxReceivedMessageSize = qutoas.MaxStringContentLength;
             var axEndpoint = new EndpointAddress(serviceUrl);
             // The factory is not kept, and a faulted channel is not recreated, so a new Mms is
             // needed after a fault.
