@@ -17,6 +17,14 @@ namespace OpenMas
 		private MemoryStream byteOutput;
 
 		/// <summary>
+		/// Registers the code pages, so that gb2312, the default charset, is known on .NET.
+		/// </summary>
+		static MmsContent()
+		{
+			Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
+		}
+
+		/// <summary>
 		/// Unused private constructor; the factory methods all use the byte-array constructor
 		/// instead.
 		/// </summary>
@@ -148,9 +156,8 @@ namespace OpenMas
 				int b;
 				try
 				{
-					// Reading stops at the first zero byte as well as at end of stream, so binary
-					// data is cut at the first 0x00.
-					while ((b = input.ReadByte()) > 0)
+					// Reading stops at the end of the stream, where ReadByte returns -1.
+					while ((b = input.ReadByte()) >= 0)
 					{
 						output.WriteByte(((byte)(b)));
 					}
@@ -182,7 +189,7 @@ namespace OpenMas
 						// Disposing the BinaryReader also closes the caller's input stream.
 						using (var stream = new BinaryReader(input))
 						{
-							while ((b = input.ReadByte()) > 0)
+							while ((b = input.ReadByte()) >= 0)
 							{
 								output.WriteByte(((byte)(b)));
 							}
@@ -206,9 +213,8 @@ namespace OpenMas
 		/// </summary>
 		public static MmsContent CreateFromstring(string content)
 		{
-			// Encoding.Default depends on the machine, while Charset stays gb2312, so
-			// ContentString can misread the text.
-			return new MmsContent(Encoding.Default.GetBytes(content));
+			// Encoded with gb2312, the charset that the part declares.
+			return new MmsContent(Encoding.GetEncoding("gb2312").GetBytes(content));
 		}
 		public static MmsContent CreateFromstring(string content, string charset)
 		{
