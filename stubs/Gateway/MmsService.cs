@@ -7,20 +7,11 @@ namespace OpenMas.Gateway
     /// Keeps multimedia messages, their masmms XML as given, and reminder tasks in memory. Nothing
     /// is delivered.
     /// </summary>
-    public class MmsService : IMms
+    public class MmsService : MessageService<MmsMessage>, IMms
     {
-        private Credentials credentials;
-
-        private Store<MmsMessage> messages = new Store<MmsMessage>("message");
-
-        /// <summary>
-        /// A task is kept as the message it sends.
-        /// </summary>
-        private Store<MmsMessage> tasks = new Store<MmsMessage>("task");
-
         public MmsService(Credentials credentials)
+            : base(credentials)
         {
-            this.credentials = credentials;
         }
 
         public string AddTask(PeriodType periodType, PeriodValue periodValue, PeriodTime periodTime, string[] destinationAddresses, string subject, string content, string extendCode, string applicationId, string password)
@@ -30,17 +21,7 @@ namespace OpenMas.Gateway
 
         public string AddTask(PeriodType periodType, PeriodValue periodValue, PeriodTime periodTime, string[] destinationAddresses, string subject, string content, string extendCode, string applicationId, string password, DateTime beginTime, DateTime endTime)
         {
-            return Keep(tasks, destinationAddresses, subject, content, extendCode, applicationId, password, beginTime);
-        }
-
-        public MmsMessage GetMessage(string messageId)
-        {
-            return messages.Get(messageId);
-        }
-
-        public void RemoveTask(string taskId)
-        {
-            tasks.Remove(taskId);
+            return Keep(Tasks, destinationAddresses, subject, content, extendCode, applicationId, password, beginTime);
         }
 
         public string SendMessage(string[] destinationAddresses, string subject, string content, string extendCode, string applicationId, string password)
@@ -50,13 +31,12 @@ namespace OpenMas.Gateway
 
         public string SendMessage(string[] destinationAddresses, string subject, string content, string extendCode, string applicationId, string password, DateTime expectSendTime)
         {
-            return Keep(messages, destinationAddresses, subject, content, extendCode, applicationId, password, expectSendTime);
+            return Keep(Messages, destinationAddresses, subject, content, extendCode, applicationId, password, expectSendTime);
         }
 
         private string Keep(Store<MmsMessage> store, string[] destinationAddresses, string subject, string content, string extendCode, string applicationId, string password, DateTime time)
         {
-            credentials.Check(applicationId, password);
-            return store.Add(id => new MmsMessage
+            return Keep(store, applicationId, password, id => new MmsMessage
             {
                 Id = id,
                 ApplicationId = applicationId,

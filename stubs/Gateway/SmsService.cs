@@ -6,20 +6,11 @@ namespace OpenMas.Gateway
     /// <summary>
     /// Keeps text messages and reminder tasks in memory. Nothing is delivered.
     /// </summary>
-    public class SmsService : ISms
+    public class SmsService : MessageService<SmsMessage>, ISms
     {
-        private Credentials credentials;
-
-        private Store<SmsMessage> messages = new Store<SmsMessage>("message");
-
-        /// <summary>
-        /// A task is kept as the message it sends.
-        /// </summary>
-        private Store<SmsMessage> tasks = new Store<SmsMessage>("task");
-
         public SmsService(Credentials credentials)
+            : base(credentials)
         {
-            this.credentials = credentials;
         }
 
         public string AddTask(PeriodType periodType, PeriodValue periodValue, PeriodTime periodTime, string[] destinationAddresses, string message, string extendCode, string applicationId, string password)
@@ -29,17 +20,7 @@ namespace OpenMas.Gateway
 
         public string AddTask(PeriodType periodType, PeriodValue periodValue, PeriodTime periodTime, string[] destinationAddresses, string message, string extendCode, string applicationId, string password, DateTime beginTime, DateTime endTime)
         {
-            return Keep(tasks, destinationAddresses, message, extendCode, applicationId, password, beginTime);
-        }
-
-        public SmsMessage GetMessage(string messageId)
-        {
-            return messages.Get(messageId);
-        }
-
-        public void RemoveTask(string taskId)
-        {
-            tasks.Remove(taskId);
+            return Keep(Tasks, destinationAddresses, message, extendCode, applicationId, password, beginTime);
         }
 
         public string SendMessage(string[] destinationAddresses, string message, string extendCode, string applicationId, string password)
@@ -49,7 +30,7 @@ namespace OpenMas.Gateway
 
         public string SendMessage(string[] destinationAddresses, string message, string extendCode, string applicationId, string password, DateTime expectSendTime)
         {
-            return Keep(messages, destinationAddresses, message, extendCode, applicationId, password, expectSendTime);
+            return Keep(Messages, destinationAddresses, message, extendCode, applicationId, password, expectSendTime);
         }
 
         public string SendWapPush(string[] destinationAddresses, string message, string url, string extendCode, string applicationId, string password)
@@ -59,13 +40,12 @@ namespace OpenMas.Gateway
 
         public string SendWapPush(string[] destinationAddresses, string message, string url, string extendCode, string applicationId, string password, DateTime expectSendTime)
         {
-            return Keep(messages, destinationAddresses, message + " " + url, extendCode, applicationId, password, expectSendTime);
+            return Keep(Messages, destinationAddresses, message + " " + url, extendCode, applicationId, password, expectSendTime);
         }
 
         private string Keep(Store<SmsMessage> store, string[] destinationAddresses, string content, string extendCode, string applicationId, string password, DateTime time)
         {
-            credentials.Check(applicationId, password);
-            return store.Add(id => new SmsMessage(id, applicationId, content, extendCode, string.Join(",", destinationAddresses), extendCode, time));
+            return Keep(store, applicationId, password, id => new SmsMessage(id, applicationId, content, extendCode, string.Join(",", destinationAddresses), extendCode, time));
         }
     }
 }
