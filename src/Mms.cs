@@ -13,7 +13,8 @@ namespace OpenMas
 
         public Mms(string serviceUrl)
         {
-            BasicHttpBinding axBasicHttp = new BasicHttpBinding(BasicHttpSecurityMode.None);
+            // As in Sms, an https address gets transport security.
+            BasicHttpBinding axBasicHttp = new BasicHttpBinding(new Uri(serviceUrl).Scheme == Uri.UriSchemeHttps ? BasicHttpSecurityMode.Transport : BasicHttpSecurityMode.None);
             // A fresh quota object resets the other limits to their defaults. Only the string
             // length is raised.
             XmlDictionaryReaderQuotas qutoas = new XmlDictionaryReaderQuotas();

@@ -19,9 +19,9 @@ namespace OpenMas
 		/// <param name="serviceUrl">短信提供商的服务地址</param>
 		public Sms(string serviceUrl)
 		{
-			// Security mode None means plain HTTP without transport or message security. The
-			// applicationId and password arguments therefore go over the wire unprotected.
-			BasicHttpBinding axBasicHttp=new BasicHttpBinding(BasicHttpSecurityMode.None);
+			// An https address gets transport security, so that applicationId and password go over
+			// the wire encrypted; a plain http address has none.
+			BasicHttpBinding axBasicHttp=new BasicHttpBinding(new Uri(serviceUrl).Scheme == Uri.UriSchemeHttps ? BasicHttpSecurityMode.Transport : BasicHttpSecurityMode.None);
 			EndpointAddress axEndpoint=new EndpointAddress(serviceUrl);
 			// The factory is not kept in a field, so it and the channel are never closed by this
 			// class.

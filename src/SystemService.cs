@@ -1,3 +1,4 @@
+using System;
 using System.ServiceModel;
 
 namespace OpenMas
@@ -8,8 +9,7 @@ namespace OpenMas
 	public class SystemService:ISystemService
 	{
 		/// <summary>
-		/// A WCF channel over plain HTTP, set up the same way as in Sms. It is never closed by this
-		/// class.
+		/// A WCF channel, set up the same way as in Sms. It is never closed by this class.
 		/// </summary>
 		private ISystemService system;
 
@@ -19,7 +19,7 @@ namespace OpenMas
 		/// <param name="serviceUrl">短信提供商的服务地址</param>
 		public SystemService(string serviceUrl)
 		{
-			BasicHttpBinding axBasicHttp = new BasicHttpBinding(BasicHttpSecurityMode.None);
+			BasicHttpBinding axBasicHttp = new BasicHttpBinding(new Uri(serviceUrl).Scheme == Uri.UriSchemeHttps ? BasicHttpSecurityMode.Transport : BasicHttpSecurityMode.None);
 			EndpointAddress axEndpoint = new EndpointAddress(serviceUrl);
 			ChannelFactory<ISystemService> axFactory = new ChannelFactory<ISystemService>(axBasicHttp, axEndpoint);
 			system = axFactory.CreateChannel();
@@ -34,7 +34,7 @@ namespace OpenMas
 		}
 
         /// <summary>
-        /// Credentials are sent unencrypted because the binding has security mode None.
+        /// Credentials are sent encrypted only to an https address.
         /// </summary>
         public SystemServiceInfo[] GetSystemService(string applicationId, string password)
         {

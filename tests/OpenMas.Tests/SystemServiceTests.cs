@@ -4,7 +4,7 @@ using Xunit;
 namespace OpenMas.Tests
 {
     /// <summary>
-    /// The SystemService jobs and the gateway's refusal of a wrong password.
+    /// The SystemService jobs, the gateway's refusal of a wrong password, and https addresses.
     /// </summary>
     [Collection("Gateway")]
     public class SystemServiceTests
@@ -39,6 +39,16 @@ namespace OpenMas.Tests
             FaultException fault = Assert.Throws<FaultException>(() => new Sms(gateway.Url + "/sms").SendMessage(new string[] { "13800000000" }, "hello", "01", GatewayFixture.ApplicationId, "wrong"));
             Assert.Contains("password", fault.Message);
             Assert.Throws<FaultException>(() => new SystemService(gateway.Url + "/system").GetSystemService(GatewayFixture.ApplicationId, "wrong"));
+        }
+
+        [Fact]
+        public void AnHttpsAddressIsAskedOverTls()
+        {
+            // The stand-in speaks plain http, so a TLS handshake with it fails on the wire.
+            string https = gateway.Url.Replace("http://", "https://");
+            Assert.ThrowsAny<CommunicationException>(() => new Sms(https + "/sms").SendMessage(new string[] { "13800000000" }, "hello", "01", GatewayFixture.ApplicationId, GatewayFixture.Password));
+            Assert.ThrowsAny<CommunicationException>(() => new Mms(https + "/mms").GetMessage("1"));
+            Assert.ThrowsAny<CommunicationException>(() => new SystemService(https + "/system").GetLicenseInfo());
         }
     }
 }
