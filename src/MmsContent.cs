@@ -165,10 +165,10 @@ namespace OpenMas
 				}
 				catch (IOException ex)
 				{
+					// As in CreateFromFile, a read error is written to the console and gives null.
 					Console.WriteLine(ex);
+					return null;
 				}
-				// If an IOException occurs, bytes stays null and the constructor then throws
-				// NullReferenceException.
 				return new MmsContent(bytes);
 			}
 		}
@@ -186,22 +186,22 @@ namespace OpenMas
 					int b;
 					try
 					{
-						// Disposing the BinaryReader also closes the caller's input stream.
-						using (var stream = new BinaryReader(input))
+						// The caller's input stream is left open, for the parts that follow.
+						using (var stream = new BinaryReader(input, Encoding.UTF8, true))
 						{
-							while ((b = input.ReadByte()) >= 0)
+							while (output.Length < length && (b = input.ReadByte()) >= 0)
 							{
 								output.WriteByte(((byte)(b)));
 							}
 							bytes = output.ToArray();
-							// Throws ArgumentException when fewer than length bytes were read;
-							// that exception is not caught here.
-							temp_output.Write(bytes, 0, length);
+							// A stream shorter than length gives the bytes it has.
+							temp_output.Write(bytes, 0, bytes.Length);
 						}
 					}
 					catch (IOException ex)
 					{
 						Console.WriteLine(ex);
+						return null;
 					}
 					return new MmsContent(temp_output.ToArray());
 				}
@@ -226,8 +226,9 @@ namespace OpenMas
 			}
 			catch (Exception)
 			{
+				// An unknown charset: the bytes and the declared charset are the default encoding's.
 				var mmsContent = new MmsContent(Encoding.Default.GetBytes(content));
-				mmsContent.Charset = charset;
+				mmsContent.Charset = Encoding.Default.HeaderName;
 				return mmsContent;
 			}
 		}
@@ -276,12 +277,12 @@ namespace OpenMas
 		public byte[] Content
 		{
 			get { return byteOutput.ToArray(); }
-			// The setter appends to the existing bytes instead of replacing them, and it silently
-			// ignores null.
+			// The setter replaces the existing bytes; null leaves the part empty.
 			set
 			{
 				try
 				{
+					byteOutput.SetLength(0);
 					byteOutput.Write(value, 0, value.Length);
 				}
 				catch (Exception)

@@ -107,8 +107,21 @@ namespace OpenMas.Tests
         [Fact]
         public void CreateFromStreamWithALengthKeepsTheFirstBytes()
         {
-            MmsContent part = MmsContent.CreateFromStream(new MemoryStream(Binary), 5);
+            MemoryStream input = new MemoryStream(Binary);
+            MmsContent part = MmsContent.CreateFromStream(input, 5);
             Assert.Equal(new byte[] { 0x47, 0x49, 0x46, 0x00, 0x01 }, part.Content);
+            Assert.Equal(new byte[] { 0x02, 0x00, 0x03 }, MmsContent.CreateFromStream(input, 3).Content);
+            Assert.Equal(Binary, MmsContent.CreateFromStream(new MemoryStream(Binary), 20).Content);
+        }
+
+        [Fact]
+        public void SettingContentReplacesTheBytes()
+        {
+            MmsContent part = MmsContent.CreateFromBytes(Binary);
+            part.Content = new byte[] { 0x01 };
+            Assert.Equal(new byte[] { 0x01 }, part.Content);
+            part.Content = null;
+            Assert.Empty(part.Content);
         }
     }
 }
