@@ -28,12 +28,12 @@ namespace OpenMas
         private string to;
 
         /// <summary>
-        /// Throws when Content is null, because Content.ToString() is called. A null Subject, From
-        /// or To prints as empty. ExtendCode, Id and ReceivedTime are left out of the text.
+        /// A null Content, Subject, From or To prints as empty. ExtendCode, Id and ReceivedTime are
+        /// left out of the text.
         /// </summary>
         public override string ToString()
         {
-            return "MessageType:MMS;From: " + From + ";To:" + To + ";Priority:" + this.Priority.ToString() + ";Subject:" + Subject + ";Content:" + Content.ToString() + ";";
+            return "MessageType:MMS;From: " + From + ";To:" + To + ";Priority:" + this.Priority.ToString() + ";Subject:" + Subject + ";Content:" + Content + ";";
         }
         public string ApplicationId
         {

@@ -41,14 +41,13 @@ namespace OpenMas
         }
 
         /// <summary>
-        /// Throws NullReferenceException when From or Content is null, because ToString is called
-        /// on them. To and ExtendCode are only concatenated, so null shows as empty.
+        /// All text fields are only concatenated, so null shows as empty.
         /// </summary>
         public override string ToString()
         {
             // The time uses a fixed pattern and invariant culture, so the output does not depend
             // on machine locale, e.g. "2020-01-02 03:04:05".
-            return "MessageType:SMS;From: " + From.ToString() + ";To:" + To + ";Content:" + Content.ToString() + ";ExtendCode:" + ExtendCode + ";ReceivedTime:" + ReceivedTime.ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
+            return "MessageType:SMS;From: " + From + ";To:" + To + ";Content:" + Content + ";ExtendCode:" + ExtendCode + ";ReceivedTime:" + ReceivedTime.ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
         }
 
         public string ApplicationId
