@@ -17,14 +17,14 @@ namespace OpenMas
             BasicHttpBinding axBasicHttp = new BasicHttpBinding(new Uri(serviceUrl).Scheme == Uri.UriSchemeHttps ? BasicHttpSecurityMode.Transport : BasicHttpSecurityMode.None);
             // A fresh quota object resets the other limits to their defaults. Only the string
             // length is raised.
-            XmlDictionaryReaderQuotas qutoas = new XmlDictionaryReaderQuotas();
+            XmlDictionaryReaderQuotas quotas = new XmlDictionaryReaderQuotas();
             // 2097152 = 2 × 1024 × 1024 characters. A reply string longer than that fails to
             // deserialize.
-            qutoas.MaxStringContentLength = 2097152;
-            axBasicHttp.ReaderQuotas = qutoas;
+            quotas.MaxStringContentLength = 2097152;
+            axBasicHttp.ReaderQuotas = quotas;
             // The reply as a whole may be as large as that string, not only the 65536-byte
             // default.
-            axBasicHttp.MaxReceivedMessageSize = qutoas.MaxStringContentLength;
+            axBasicHttp.MaxReceivedMessageSize = quotas.MaxStringContentLength;
             var axEndpoint = new EndpointAddress(serviceUrl);
             // The factory is not kept, and a faulted channel is not recreated, so a new Mms is
             // needed after a fault.

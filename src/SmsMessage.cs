@@ -29,9 +29,9 @@ namespace OpenMas
         /// Parameter order differs from the assignment order below: content comes before from and
         /// to.
         /// </summary>
-        public SmsMessage(string meesageId, string applicationId, string content, string from, string to, string extendCode, DateTime receivedTime)
+        public SmsMessage(string messageId, string applicationId, string content, string from, string to, string extendCode, DateTime receivedTime)
         {
-            Id = meesageId;
+            Id = messageId;
             ApplicationId = applicationId;
             From = from;
             To = to;
