@@ -88,13 +88,13 @@ namespace OpenMas
 				using (var byteOutput = new MemoryStream())
 				{
 
-					using (var fileOutput = new FileStream(fileName, FileMode.Open, FileAccess.Read))
+					using (var fileInput = new FileStream(fileName, FileMode.Open, FileAccess.Read))
 					{
 						int n;
 						byte[] data = null;
 						// The file is copied in 1024-byte chunks until Read returns 0.
 						byte[] buffer = new byte[1024];
-						while ((n = fileOutput.Read(buffer, 0, buffer.Length)) > 0)
+						while ((n = fileInput.Read(buffer, 0, buffer.Length)) > 0)
 						{
 							byteOutput.Write(buffer, 0, n);
 						}
@@ -159,7 +159,7 @@ namespace OpenMas
 					// Reading stops at the end of the stream, where ReadByte returns -1.
 					while ((b = input.ReadByte()) >= 0)
 					{
-						output.WriteByte(((byte)(b)));
+						output.WriteByte((byte)b);
 					}
 					bytes = output.ToArray();
 				}
@@ -180,31 +180,27 @@ namespace OpenMas
 		{
 			using (var output = new MemoryStream())
 			{
-				using (var temp_output = new MemoryStream())
+				byte[] bytes = null;
+				int b;
+				try
 				{
-					byte[] bytes = null;
-					int b;
-					try
+					// The caller's input stream is left open, for the parts that follow.
+					using (var stream = new BinaryReader(input, Encoding.UTF8, true))
 					{
-						// The caller's input stream is left open, for the parts that follow.
-						using (var stream = new BinaryReader(input, Encoding.UTF8, true))
+						while (output.Length < length && (b = input.ReadByte()) >= 0)
 						{
-							while (output.Length < length && (b = input.ReadByte()) >= 0)
-							{
-								output.WriteByte(((byte)(b)));
-							}
-							bytes = output.ToArray();
-							// A stream shorter than length gives the bytes it has.
-							temp_output.Write(bytes, 0, bytes.Length);
+							output.WriteByte((byte)b);
 						}
+						// A stream shorter than length gives the bytes it has.
+						bytes = output.ToArray();
 					}
-					catch (IOException ex)
-					{
-						Console.WriteLine(ex);
-						return null;
-					}
-					return new MmsContent(temp_output.ToArray());
 				}
+				catch (IOException ex)
+				{
+					Console.WriteLine(ex);
+					return null;
+				}
+				return new MmsContent(bytes);
 			}
 		}
 
