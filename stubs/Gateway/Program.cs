@@ -1,5 +1,5 @@
 // A stand-in for the real messaging gateway, which can't be had here. It serves ISms, IMms and
-// ISystemService of src/ICmdHelper.cs over SOAP, keeping everything in memory.
+// ISystemService of src/ServiceContracts.cs over SOAP, keeping everything in memory.
 using Microsoft.AspNetCore.Builder;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
